@@ -1,0 +1,12 @@
+namespace LanroVio.VeldaTia.Enums
+{
+    public enum LogLevel
+    {
+        Off,
+        Fatal,
+        Error,
+        Warning,
+        Info,
+        Verbose
+    }
+}

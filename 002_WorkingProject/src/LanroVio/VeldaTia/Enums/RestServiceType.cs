@@ -1,0 +1,8 @@
+namespace LanroVio.VeldaTia.Enums
+{
+    public enum RestServiceType
+    {
+        LogoObjectsRestService,
+        NetOpenXRestService
+    }
+}
