@@ -56,7 +56,7 @@ namespace LanroVio
 
         public AppInit()
         {
-            PluginHelper.InitializeLogoPluginAssemblyResolver(mainAssemblyName: "LanroVio");
+            PluginHelper.InitializeLogoPluginAssemblyResolver(callingPluginFolderName: "LanroVio");
 
             PluginInfo = new PluginInfo()
             {
@@ -96,7 +96,7 @@ namespace LanroVio
                         new PluginWidgetExtendedSettings
                         {
                             name = AppHelper.LogLevelWidgetSettingName
-                            , type = "integer", value = ((int) LogLevel.None).ToString()
+                            , type = "integer", value = ((int) LogLevel.Off).ToString()
                             , description = AppHelper.LogLevelWidgetSettingDescription
                         }
                     }
@@ -286,11 +286,11 @@ namespace LanroVio
                 VeldaTia.Log.NTrace.TraceSettings = new VeldaTia.Log.Tracing.NTraceSettings
                 {
                     AutoFlush = true
-                    , EnableFileLog = logLevel != LogLevel.None
+                    , EnableFileLog = logLevel != LogLevel.Off
                     , FileLogPath = "LanroVioLogs\\log.txt"
                     , FileMaxCount = 10
                     , FileMaxSize = 10
-                    , TraceLevel = logLevel == LogLevel.None ? LogLevel.Fatal : logLevel
+                    , TraceLevel = logLevel == LogLevel.Off ? LogLevel.Fatal : logLevel
                 };
                 VeldaTia.Log.NTrace.Instance().Configure(true);
             }

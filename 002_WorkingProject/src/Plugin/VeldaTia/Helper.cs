@@ -599,7 +599,7 @@ namespace LanroVio.VeldaTia
             {
                 var req = new HostExecutionReq()
                 {
-                    actType = HostActionType.downloadFile.ToString(),
+                    actType = HostActionType.showPDFFile.ToString(),
                     path = filePath,
                 };
 

@@ -20,6 +20,11 @@ namespace LanroVio.VeldaTia.Models
     [ClassInterface(ClassInterfaceType.None)]
     public class AppRights : BaseSerializer<AppRights>
     {
+        public class PluginType
+        {
+            public static int Right = 1;
+        }
+
         public int plugintype { get; set; }
         public List<AppRight> rights { get; set; }
         public AppRights()

@@ -1,0 +1,7 @@
+namespace LanroVio.VeldaTia.Enums
+{
+    public enum EventType
+    {
+        FormNew = 0
+    }
+}

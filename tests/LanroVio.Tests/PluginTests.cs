@@ -1,0 +1,111 @@
+using System.IO;
+using System.Linq;
+using LanroVio.VeldaTia;
+using LanroVio.VeldaTia.Common;
+using LanroVio.VeldaTia.Enums;
+using LanroVio.VeldaTia.Log;
+using LanroVio.VeldaTia.Models;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace LanroVio.Tests
+{
+    /// <summary>
+    /// The plug-in's own answers, with no host behind it.
+    /// </summary>
+    public class PluginTests
+    {
+        [Fact]
+        public void Identity()
+        {
+            var plugin = new AppInit();
+            Assert.Equal("LanroVio", plugin.GetDescription());
+            Assert.Equal(1, plugin.GetVersion());
+            Assert.Equal("YOUR_API_KEY", JObject.Parse(plugin.GetApiKey("")).Value<string>("key"));
+        }
+
+        [Fact]
+        public void ExtensionListsModulesLinksAndRightClickMenus()
+        {
+            var menus = JArray.Parse(new AppInit().GetExtension("")).ToDictionary(m => m.Value<int>("tag"));
+
+            Assert.Equal(MenuTypes.Module, menus[11].Value<int>("type"));
+            Assert.Equal(MenuTypes.SubLink, menus[12].Value<int>("type"));
+            Assert.Equal(11, menus[12].Value<int>("parentid"));
+            Assert.Equal("LanroVio.AppInit", menus[12].Value<string>("parentprogid"));
+            Assert.Equal(MenuTypes.ExecutableLink, menus[13].Value<int>("type"));
+            Assert.Equal(12, menus[13].Value<int>("parentid"));
+            Assert.Equal(MenuTypes.BrowserFormRightClickMenu, menus[21].Value<int>("type"));
+            Assert.Equal((int)FormIDs.ProjectGantt, menus[21].Value<int>("parentid"));
+            Assert.Equal(MenuTypes.ItemFormRightClickMenu, menus[16].Value<int>("type"));
+            Assert.Equal(130, menus[10].Value<int>("parentid"));
+        }
+
+        [Fact]
+        public void WidgetCarriesFirmAndLogLevelSettings()
+        {
+            var widget = JArray.Parse(new AppInit().GetWidgets()).Single();
+            Assert.Equal(AppHelper.WidgetSettingTagId, widget.Value<int>("tag"));
+
+            var settings = widget["settings"].ToDictionary(s => s.Value<string>("name"));
+            Assert.Equal("Logo", settings["Firma"].Value<string>("value"));
+            var logLevel = settings[AppHelper.LogLevelWidgetSettingName];
+            Assert.Equal("0", logLevel.Value<string>("value"));
+            Assert.Equal(AppHelper.LogLevelWidgetSettingDescription, logLevel.Value<string>("description"));
+        }
+
+        [Fact]
+        public void MapToCopiesOnlySharedProperties()
+        {
+            var user = new UserConfig { Username = "ADMIN", SSOToken = "sso", UserPass = "secret", FirmNr = 214 };
+
+            var mapped = user.CreateMapped<UserConfig, RestapiUser>();
+            Assert.Equal("ADMIN", mapped.Username);
+            Assert.Equal("sso", mapped.SSOToken);
+            Assert.Null(mapped.password);
+
+            var target = new RestapiUser { NDbname = "TIGERDB", Username = "old" };
+            Assert.Same(target, user.MapTo(target));
+            Assert.Equal("ADMIN", target.Username);
+            Assert.Equal("TIGERDB", target.NDbname);
+        }
+    }
+
+    public class LogTests
+    {
+        internal static string[] LogFiles()
+        {
+            var root = Path.GetDirectoryName(typeof(AppInit).Assembly.Location);
+            return Directory.GetFiles(root, "*log_*.txt", SearchOption.AllDirectories);
+        }
+
+        internal static string ReadLogs()
+        {
+            return string.Concat(LogFiles().Select(f =>
+            {
+                using (var reader = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    return reader.ReadToEnd();
+            }));
+        }
+
+        [Fact]
+        public void NTraceWritesAtAndAboveItsLevelAndNothingWhenOff()
+        {
+            AppInit.ConfigureLogger(LogLevel.Warning);
+            NTrace.Instance().Info("below-the-level");
+            NTrace.Instance().Warn("warn-entry");
+            NTrace.Instance().Error("error-entry");
+            var logs = ReadLogs();
+            Assert.Contains("[Warning]", logs);
+            Assert.Contains("warn-entry", logs);
+            Assert.Contains("error-entry", logs);
+            Assert.DoesNotContain("below-the-level", logs);
+
+            AppInit.ConfigureLogger(LogLevel.Off);
+            var files = LogFiles().Length;
+            NTrace.Instance().Fatal("fatal-while-off");
+            Assert.Equal(files, LogFiles().Length);
+            Assert.DoesNotContain("fatal-while-off", ReadLogs());
+        }
+    }
+}
