@@ -1,9 +1,12 @@
 // Stand-in for Logo Tiger, the host program that loads the LanroVio plug-in. Tiger itself is not
 // here: this plain host creates the plug-in by its progid, hands it a host object through SetHost,
 // makes the calls Tiger makes at start, shows a main window for the plug-in's widget, and answers
-// the plug-in's GetConfig requests from host.json. It prints every call and answer.
+// the plug-in's GetConfig requests from host.json, and its ExecuteAction requests as plainly as it
+// can (the restApi action through the REST stand-in, RestService.cs). It prints every call and answer.
 using System;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
@@ -25,6 +28,7 @@ namespace LogoHost
         public TextWriter Out = Console.Out;
         public object Plugin;
         public Form Window;
+        public RestService Rest;
 
         public TigerHost(string settingsPath)
         {
@@ -36,6 +40,8 @@ namespace LogoHost
         /// </summary>
         public void Start()
         {
+            Rest = new RestService(Settings["restService"] as JObject);
+            Rest.Start();
             Load();
             foreach (var call in new[] { "GetDescription", "GetVersion", "GetApiKey {}", "GetConfig {\"type\":\"apprights\"}", "GetExtension {}", "GetWidgets" })
                 Command(call);
@@ -109,8 +115,89 @@ namespace LogoHost
         public string ExecuteAction(string request)
         {
             var answer = string.Empty;
+            try
+            {
+                var req = JObject.Parse(request);
+                switch (req.Value<string>("actType"))
+                {
+                    case "restApi":
+                        answer = RestApi(req).ToString(Formatting.None);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                answer = Result(1, ex.Message).ToString(Formatting.None);
+            }
             Out.WriteLine("host ExecuteAction " + request + " -> " + answer);
             return answer;
+        }
+
+        /// <summary>
+        /// restApi: logs in with the request's user, then sends its method and content to {restApiVer}{urlParam}.
+        /// </summary>
+        private JObject RestApi(JObject req)
+        {
+            var root = Rest.Address + req.Value<string>("restApiVer") + "/";
+            var login = Send("POST", root + "token", "grant_type=password&username=" + Uri.EscapeDataString(req.Value<string>("username") ?? "")
+                + "&firmno=" + Uri.EscapeDataString(req.Value<string>("firmId") ?? "") + "&password=" + Uri.EscapeDataString(req.Value<string>("password") ?? ""), null);
+            if (login.Item1 >= 300)
+                return Result(login);
+            var token = JObject.Parse(login.Item3).Value<string>("access_token");
+            return Result(Send(req.Value<string>("restMethod"), root + req.Value<string>("urlParam"), req.Value<string>("content"), token));
+        }
+
+        private static Tuple<int, string, string> Send(string method, string url, string body, string token)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = method;
+            request.Accept = "application/json";
+            if (token != null)
+                request.Headers.Add("Authorization", "Bearer " + token);
+            if (body != null && method != "GET" && method != "DELETE")
+            {
+                request.ContentType = token == null ? "application/x-www-form-urlencoded" : "application/json";
+                var bytes = Encoding.UTF8.GetBytes(body);
+                using (var stream = request.GetRequestStream())
+                    stream.Write(bytes, 0, bytes.Length);
+            }
+
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                return Tuple.Create((int)response.StatusCode, response.StatusDescription, reader.ReadToEnd());
+        }
+
+        /// <summary>
+        /// An HTTP answer as the plug-in reads it: result_code 0 on 2xx, else the status and its text.
+        /// </summary>
+        private static JObject Result(Tuple<int, string, string> answer)
+        {
+            var ok = answer.Item1 >= 200 && answer.Item1 < 300;
+            JToken body = null;
+            try
+            {
+                if (answer.Item3.Length > 0)
+                    body = JToken.Parse(answer.Item3);
+            }
+            catch
+            {
+                body = answer.Item3;
+            }
+            return Result(ok ? 0 : answer.Item1, ok ? "OK" : answer.Item2, body);
+        }
+
+        private static JObject Result(int code, string message, JToken result = null, string path = null)
+        {
+            return new JObject { ["result_code"] = code, ["result_message"] = message, ["result"] = result, ["path"] = path };
         }
 
         /// <summary>

@@ -74,7 +74,13 @@ namespace LanroVio.Tests
             return Ui(() =>
             {
                 for (int i = 0; i < boxAndText.Length; i += 2)
-                    Find(form, boxAndText[i]).Text = boxAndText[i + 1];
+                {
+                    var box = Find(form, boxAndText[i]);
+                    if (box is ComboBox)
+                        ((ComboBox)box).SelectedItem = boxAndText[i + 1];
+                    else
+                        box.Text = boxAndText[i + 1];
+                }
                 ((Button)Find(form, button)).PerformClick();
                 return Find(form, "txtResult").Text;
             });
