@@ -85,16 +85,26 @@ namespace LogoHost
                     return Answer(401, new JObject { ["error"] = "unauthorized" });
                 if (parts.Length < 2 || parts.Length > 3)
                     return Answer(404, new JObject { ["error"] = "not found" });
+                return Records(method, parts[1], parts.Length == 3 ? parts[2] : null, body);
+            }
+        }
 
+        /// <summary>
+        /// The records of one collection; Tiger's own actions (importFromXML, exportToXML) reach them with no login.
+        /// </summary>
+        public Tuple<int, JToken> Records(string method, string collection, string id, string body)
+        {
+            lock (_lock)
+            {
                 List<JObject> records;
-                if (!_collections.TryGetValue(parts[1], out records))
-                    _collections[parts[1]] = records = new List<JObject>();
-                if (parts.Length == 2)
+                if (!_collections.TryGetValue(collection, out records))
+                    _collections[collection] = records = new List<JObject>();
+                if (id == null)
                     return Collection(method, records, body);
 
-                var record = records.FirstOrDefault(r => r.Value<string>(Reference) == parts[2]);
+                var record = records.FirstOrDefault(r => r.Value<string>(Reference) == id);
                 if (record == null)
-                    return Answer(404, new JObject { ["error"] = "no record " + parts[2] });
+                    return Answer(404, new JObject { ["error"] = "no record " + id });
                 return Record(method, records, record, body);
             }
         }

@@ -2,7 +2,8 @@
 // here: this plain host creates the plug-in by its progid, hands it a host object through SetHost,
 // makes the calls Tiger makes at start, shows a main window for the plug-in's widget, and answers
 // the plug-in's GetConfig requests from host.json, and its ExecuteAction requests as plainly as it
-// can (the restApi action through the REST stand-in, RestService.cs). It prints every call and answer.
+// can: the restApi action through the REST stand-in (RestService.cs), Tiger's forms, reports, lookups
+// and file dialogs by plain answers from what the request carries. It prints every call and answer.
 using System;
 using System.IO;
 using System.Net;
@@ -10,6 +11,7 @@ using System.Text;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -29,10 +31,12 @@ namespace LogoHost
         public object Plugin;
         public Form Window;
         public RestService Rest;
+        public Func<FileDialog, DialogResult> ShowFileDialog;
 
         public TigerHost(string settingsPath)
         {
             Settings = JObject.Parse(File.ReadAllText(settingsPath));
+            ShowFileDialog = dialog => dialog.ShowDialog(Window);
         }
 
         /// <summary>
@@ -118,12 +122,45 @@ namespace LogoHost
             try
             {
                 var req = JObject.Parse(request);
+                var path = req.Value<string>("path");
+                JObject result = null;
                 switch (req.Value<string>("actType"))
                 {
                     case "restApi":
-                        answer = RestApi(req).ToString(Formatting.None);
+                        result = RestApi(req);
+                        break;
+                    case "openForm":
+                        result = Result(0, "form " + req.Value<string>("formId") + " opened, mode " + (req.Value<string>("mode") ?? "default") + ", ref id " + req.Value<string>("refId"));
+                        break;
+                    case "openLookUp":
+                        result = Result(0, "lookup " + JObject.Parse(req.Value<string>("NetLookUp")).Value<string>("ViewName") + " opened");
+                        break;
+                    case "loadDynamicReport":
+                        result = File.Exists(path) ? Result(0, "report loaded", null, path) : Result(1, "file not found", null, path);
+                        break;
+                    case "showPDFFile":
+                        result = File.Exists(path) && File.ReadAllText(path).StartsWith("%PDF") ? Result(0, "PDF shown", null, path) : Result(1, "not a PDF file", null, path);
+                        break;
+                    case "uploadFile":
+                        using (var dialog = new OpenFileDialog())
+                            result = ShowFileDialog(dialog) == DialogResult.OK ? Result(0, "OK", null, dialog.FileName) : Result(1, "cancelled");
+                        break;
+                    case "downloadFile":
+                        result = DownloadFile(path);
+                        break;
+                    case "importFromXML":
+                        var record = JsonConvert.SerializeXNode(XElement.Parse(req.Value<string>("xml_content")), Formatting.None, true);
+                        result = Result(Rest.Records("POST", req.Value<string>("rest_object"), null, record));
+                        break;
+                    case "exportToXML":
+                        var found = Rest.Records("GET", req.Value<string>("rest_object"), req.Value<string>("refId"), null);
+                        result = found.Item1 == 200
+                            ? Result(0, "OK", JsonConvert.DeserializeXNode(found.Item2.ToString(), req.Value<string>("rest_object")).ToString())
+                            : Result(found.Item1, found.Item2.Value<string>("error"));
                         break;
                 }
+                if (result != null)
+                    answer = result.ToString(Formatting.None);
             }
             catch (Exception ex)
             {
@@ -145,6 +182,19 @@ namespace LogoHost
                 return Result(login);
             var token = JObject.Parse(login.Item3).Value<string>("access_token");
             return Result(Send(req.Value<string>("restMethod"), root + req.Value<string>("urlParam"), req.Value<string>("content"), token));
+        }
+
+        private JObject DownloadFile(string path)
+        {
+            if (!File.Exists(path))
+                return Result(1, "file not found", null, path);
+            using (var dialog = new SaveFileDialog { FileName = Path.GetFileName(path) })
+            {
+                if (ShowFileDialog(dialog) != DialogResult.OK)
+                    return Result(1, "cancelled", null, path);
+                File.Copy(path, dialog.FileName, true);
+                return Result(0, "OK", null, dialog.FileName);
+            }
         }
 
         private static Tuple<int, string, string> Send(string method, string url, string body, string token)
@@ -179,6 +229,12 @@ namespace LogoHost
         /// <summary>
         /// An HTTP answer as the plug-in reads it: result_code 0 on 2xx, else the status and its text.
         /// </summary>
+        private static JObject Result(Tuple<int, JToken> answer)
+        {
+            var ok = answer.Item1 >= 200 && answer.Item1 < 300;
+            return Result(ok ? 0 : answer.Item1, ok ? "OK" : answer.Item2.Value<string>("error"), answer.Item2);
+        }
+
         private static JObject Result(Tuple<int, string, string> answer)
         {
             var ok = answer.Item1 >= 200 && answer.Item1 < 300;

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LanroVio.VeldaTia;
-using LanroVio.VeldaTia.Log;
 using LogoHost;
 using Microsoft.CSharp;
 using Newtonsoft.Json.Linq;
@@ -54,23 +53,27 @@ namespace LanroVio.Tests
         }
 
         [Fact]
-        public void ShowWidgetParentsAShownFrmMainWithTheSettingsLogLevel()
+        public void ShowWidgetParentsAShownFrmMainThatLogsAtTheSettingsLevel()
         {
             var answer = fx.Call("ShowWidget");
             var handle = new IntPtr(long.Parse(Regex.Match(answer, @"^\{handle:(\d+)\}$").Groups[1].Value));
 
+            var form = fx.Ui(() => Control.FromHandle(handle) as FrmMain);
             fx.Ui(() =>
             {
-                var form = Assert.IsType<FrmMain>(Control.FromHandle(handle));
+                Assert.NotNull(form);
                 Assert.True(form.Visible);
                 Assert.Equal(fx.Host.Window.Handle, form.MainERPFormHandleId);
                 // the user32 stand-in hands back the parent that ShowWidget set
                 Assert.Equal(fx.Host.Window.Handle, AppInit.SetParent(form.Handle, fx.Host.Window.Handle));
                 return 0;
             });
-            // host.json's log level setting is 3: warnings and above
-            Assert.True(NTrace.Instance().IsWarningEnabled);
-            Assert.False(NTrace.Instance().IsInfoEnabled);
+            // host.json's log level setting is 3: Log Test writes warnings and above
+            fx.Click(form, "button1");
+            var logs = LogTests.ReadLogs();
+            Assert.Contains("LanroVio Warn Log Test", logs);
+            Assert.Contains("LanroVio Fatal Log Test With Exception", logs);
+            Assert.DoesNotContain("LanroVio Info Log Test", logs);
         }
 
         [Fact]

@@ -71,6 +71,20 @@ namespace LanroVio.Tests
         }
     }
 
+    public class HelperTests
+    {
+        [Fact]
+        public void WidgetImageComesBackAsTheIconBytes()
+        {
+            var bytes = new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 };
+            var widget = new Widget();
+            widget.LoadImage(bytes);
+
+            Assert.Equal(bytes, new ZENMETRA.Plugin.LogoPlugins.Models.PluginInfo { PluginIconBase64String = widget.image }.GetIconBinaryData());
+            Assert.Null(new ZENMETRA.Plugin.LogoPlugins.Models.PluginInfo { PluginIconBase64String = "not base64!" }.GetIconBinaryData());
+        }
+    }
+
     public class LogTests
     {
         internal static string[] LogFiles()
