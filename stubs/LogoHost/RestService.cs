@@ -83,10 +83,10 @@ namespace LogoHost
                 var token = (authorization ?? string.Empty).Trim();
                 if (!token.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) || !_tokens.Contains(token.Substring(7).Trim()))
                     return Answer(401, new JObject { ["error"] = "unauthorized" });
-                if (parts.Length < 2 || parts.Length > 3)
-                    return Answer(404, new JObject { ["error"] = "not found" });
-                return Records(method, parts[1], parts.Length == 3 ? parts[2] : null, body);
             }
+            if (parts.Length < 2 || parts.Length > 3)
+                return Answer(404, new JObject { ["error"] = "not found" });
+            return Records(method, parts[1], parts.Length == 3 ? parts[2] : null, body);
         }
 
         /// <summary>

@@ -6,6 +6,7 @@
 // and file dialogs by plain answers from what the request carries. It prints every call and answer.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Runtime.Remoting.Messaging;
@@ -139,7 +140,7 @@ namespace LogoHost
                         result = File.Exists(path) ? Result(0, "report loaded", null, path) : Result(1, "file not found", null, path);
                         break;
                     case "showPDFFile":
-                        result = File.Exists(path) && File.ReadAllText(path).StartsWith("%PDF") ? Result(0, "PDF shown", null, path) : Result(1, "not a PDF file", null, path);
+                        result = File.Exists(path) && File.ReadLines(path).FirstOrDefault()?.StartsWith("%PDF") == true ? Result(0, "PDF shown", null, path) : Result(1, "not a PDF file", null, path);
                         break;
                     case "uploadFile":
                         using (var dialog = new OpenFileDialog())
@@ -150,7 +151,8 @@ namespace LogoHost
                         break;
                     case "importFromXML":
                         var record = JsonConvert.SerializeXNode(XElement.Parse(req.Value<string>("xml_content")), Formatting.None, true);
-                        result = Result(Rest.Records("POST", req.Value<string>("rest_object"), null, record));
+                        var added = Rest.Records("POST", req.Value<string>("rest_object"), null, record);
+                        result = StatusResult(added.Item1, added.Item2?.Value<string>("error"), added.Item2);
                         break;
                     case "exportToXML":
                         var found = Rest.Records("GET", req.Value<string>("rest_object"), req.Value<string>("refId"), null);
@@ -179,9 +181,9 @@ namespace LogoHost
             var login = Send("POST", root + "token", "grant_type=password&username=" + Uri.EscapeDataString(req.Value<string>("username") ?? "")
                 + "&firmno=" + Uri.EscapeDataString(req.Value<string>("firmId") ?? "") + "&password=" + Uri.EscapeDataString(req.Value<string>("password") ?? ""), null);
             if (login.Item1 >= 300)
-                return Result(login);
-            var token = JObject.Parse(login.Item3).Value<string>("access_token");
-            return Result(Send(req.Value<string>("restMethod"), root + req.Value<string>("urlParam"), req.Value<string>("content"), token));
+                return StatusResult(login.Item1, login.Item2, login.Item3);
+            var answer = Send(req.Value<string>("restMethod"), root + req.Value<string>("urlParam"), req.Value<string>("content"), login.Item3.Value<string>("access_token"));
+            return StatusResult(answer.Item1, answer.Item2, answer.Item3);
         }
 
         private JObject DownloadFile(string path)
@@ -197,7 +199,10 @@ namespace LogoHost
             }
         }
 
-        private static Tuple<int, string, string> Send(string method, string url, string body, string token)
+        /// <summary>
+        /// One HTTP call: its status, the status text and the body (parsed when it is JSON).
+        /// </summary>
+        private static Tuple<int, string, JToken> Send(string method, string url, string body, string token)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = method;
@@ -223,32 +228,29 @@ namespace LogoHost
             }
             using (response)
             using (var reader = new StreamReader(response.GetResponseStream()))
-                return Tuple.Create((int)response.StatusCode, response.StatusDescription, reader.ReadToEnd());
+            {
+                var text = reader.ReadToEnd();
+                JToken answer = null;
+                try
+                {
+                    if (text.Length > 0)
+                        answer = JToken.Parse(text);
+                }
+                catch
+                {
+                    answer = text;
+                }
+                return Tuple.Create((int)response.StatusCode, response.StatusDescription, answer);
+            }
         }
 
         /// <summary>
-        /// An HTTP answer as the plug-in reads it: result_code 0 on 2xx, else the status and its text.
+        /// An HTTP-style answer as the plug-in reads it: result_code 0 on 2xx, else the status and what failed.
         /// </summary>
-        private static JObject Result(Tuple<int, JToken> answer)
+        private static JObject StatusResult(int status, string failure, JToken body)
         {
-            var ok = answer.Item1 >= 200 && answer.Item1 < 300;
-            return Result(ok ? 0 : answer.Item1, ok ? "OK" : answer.Item2.Value<string>("error"), answer.Item2);
-        }
-
-        private static JObject Result(Tuple<int, string, string> answer)
-        {
-            var ok = answer.Item1 >= 200 && answer.Item1 < 300;
-            JToken body = null;
-            try
-            {
-                if (answer.Item3.Length > 0)
-                    body = JToken.Parse(answer.Item3);
-            }
-            catch
-            {
-                body = answer.Item3;
-            }
-            return Result(ok ? 0 : answer.Item1, ok ? "OK" : answer.Item2, body);
+            var ok = status >= 200 && status < 300;
+            return Result(ok ? 0 : status, ok ? "OK" : failure, body);
         }
 
         private static JObject Result(int code, string message, JToken result = null, string path = null)

@@ -40,16 +40,11 @@ namespace LanroVio.Tests
 
             var rights = JObject.Parse(fx.Call("GetConfig {\"type\":\"apprights\"}"));
             Assert.Equal(new[] { 1, 2, 3 }, rights["rights"].Select(r => r.Value<int>("tag")));
-            Assert.Equal(AppRightsPluginTypeRight(), rights.Value<int>("plugintype"));
+            Assert.Equal(LanroVio.VeldaTia.Models.AppRights.PluginType.Right, rights.Value<int>("plugintype"));
             Assert.Equal("", fx.Call("GetConfig {\"type\":\"other\"}"));
 
             Assert.Equal(asked + 2, Regex.Matches(fx.Printed.ToString(), "host GetConfig {\"type\":\"user\"}").Count);
             Assert.Equal("ADMIN", AppInit.ConfigurationInfo.Value<string>("Username"));
-        }
-
-        private static int AppRightsPluginTypeRight()
-        {
-            return LanroVio.VeldaTia.Models.AppRights.PluginType.Right;
         }
 
         [Fact]
