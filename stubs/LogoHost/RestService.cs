@@ -56,7 +56,7 @@ namespace LogoHost
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
                 body = reader.ReadToEnd();
             var path = request.Url.AbsolutePath.Substring(new Uri(Address).AbsolutePath.Length);
-            var answer = Handle(request.HttpMethod, path, body, request.Headers["Authorization"]);
+            var answer = Handle(request.HttpMethod, path, body, request.Headers["Authorization"], request.ContentType);
 
             context.Response.StatusCode = answer.Item1;
             if (answer.Item2 != null)
@@ -70,15 +70,15 @@ namespace LogoHost
         }
 
         /// <summary>
-        /// Answers one request: path is "{ver}/token" or "{ver}/{collection}[/{id}]"; repeated slashes count as one.
+        /// Answers one request: path is "{ver}/token" (a form body) or "{ver}/{collection}[/{id}]"; repeated slashes count as one.
         /// </summary>
-        public Tuple<int, JToken> Handle(string method, string path, string body, string authorization)
+        public Tuple<int, JToken> Handle(string method, string path, string body, string authorization, string contentType)
         {
             var parts = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             lock (_lock)
             {
                 if (parts.Length == 2 && parts[1] == "token" && method == "POST")
-                    return Token(body);
+                    return Token(body, contentType);
 
                 var token = (authorization ?? string.Empty).Trim();
                 if (!token.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) || !_tokens.Contains(token.Substring(7).Trim()))
@@ -109,8 +109,10 @@ namespace LogoHost
             }
         }
 
-        private Tuple<int, JToken> Token(string body)
+        private Tuple<int, JToken> Token(string body, string contentType)
         {
+            if (!(contentType ?? string.Empty).StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
+                return Answer(400, new JObject { ["error"] = "invalid_request" });
             var form = body.Split('&').Select(pair => pair.Split(new[] { '=' }, 2))
                 .ToDictionary(pair => Unescape(pair[0]), pair => pair.Length > 1 ? Unescape(pair[1]) : string.Empty);
             string username, password;

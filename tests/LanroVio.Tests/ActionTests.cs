@@ -52,6 +52,7 @@ namespace LanroVio.Tests
             var opened = Answer(fx.Click(fx.Main, "btnOpenFormId", "txtOpenFormId", "531", "txtOpenFormMode", "edit", "txtOpenFormRefId", "7"));
             Assert.Equal(0, opened.Value<int>("result_code"));
             Assert.Equal("form 531 opened, mode edit, ref id 7", opened.Value<string>("result_message"));
+            Assert.Equal("Open Form Exception : Requested value 'xyz' was not found.", fx.Click(fx.Main, "btnOpenFormId", "txtOpenFormMode", "xyz"));
             Assert.Equal("Enter Form Id", fx.Click(fx.Main, "btnOpenFormId", "txtOpenFormId", ""));
         }
 

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LanroVio.VeldaTia;
+using LanroVio.VeldaTia.Models;
 using LogoHost;
 using Microsoft.CSharp;
 using Newtonsoft.Json.Linq;
@@ -80,6 +81,7 @@ namespace LanroVio.Tests
             var shown = JObject.Parse(fx.Ui(() => HostFixture.Find(fx.Main, "txtEventHookResult").Text));
             Assert.Equal(3, shown.Value<int>("eventType"));
             Assert.Equal(77, shown.Value<int>("formId"));
+            Assert.Equal(77, JObject.Parse(new EventRequest { eventType = 3, formId = 77 }.Serialize()).Value<int>("formId"));
         }
 
         [Fact]

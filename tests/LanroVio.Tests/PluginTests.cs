@@ -1,9 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
 using LanroVio.VeldaTia;
 using LanroVio.VeldaTia.Common;
 using LanroVio.VeldaTia.Enums;
 using LanroVio.VeldaTia.Log;
+using LanroVio.VeldaTia.Log.Tracing;
 using LanroVio.VeldaTia.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -68,6 +70,22 @@ namespace LanroVio.Tests
             Assert.Same(target, user.MapTo(target));
             Assert.Equal("ADMIN", target.Username);
             Assert.Equal("TIGERDB", target.NDbname);
+
+            var copy = new Account { Code = "100", Name = "KASA" }.CreateMapped<Account, AccountCopy>();
+            Assert.Equal("100", copy.Code);
+            Assert.Equal("KASA", copy.Name);
+        }
+
+        private class Account
+        {
+            internal string Code { get; set; }
+            public string Name { get; set; }
+        }
+
+        private class AccountCopy
+        {
+            internal string Code { get; set; }
+            public string Name { get; set; }
         }
     }
 
@@ -120,6 +138,29 @@ namespace LanroVio.Tests
             NTrace.Instance().Fatal("fatal-while-off");
             Assert.Equal(files, LogFiles().Length);
             Assert.DoesNotContain("fatal-while-off", ReadLogs());
+
+            // a tracer of its own, with no root path set, logs under the application's folder, wherever the process started
+            var folder = "OtherLogs" + Guid.NewGuid().ToString("N");
+            var started = Directory.GetCurrentDirectory();
+            OtherTrace.TraceSettings = new NTraceSettings { EnableFileLog = true, FileLogPath = Path.Combine(folder, "log.txt") };
+            try
+            {
+                Directory.SetCurrentDirectory(Path.GetTempPath());
+                OtherTrace.Instance().Configure(true);
+                OtherTrace.Instance().Error("other-entry");
+                Assert.True(Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder)));
+            }
+            finally
+            {
+                OtherTrace.Instance().Dispose();
+                foreach (var root in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetTempPath() })
+                    if (Directory.Exists(Path.Combine(root, folder))) Directory.Delete(Path.Combine(root, folder), true);
+                Directory.SetCurrentDirectory(started);
+            }
         }
+
+        public class OtherPack : NTraceMsgPack { }
+
+        public class OtherTrace : NTraceBase<OtherPack, OtherTrace> { }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -54,8 +55,28 @@ namespace LanroVio.Tests
             var list = JObject.Parse(FrmMain.HttpGet(url + "/" + "/glaccounts", token));
             Assert.Equal("KASA", list["items"][0].Value<string>("DESCRIPTION"));
 
-            Assert.Null(FrmMain.getAccessToken(url + "/token", "ADMIN", "wrong", "214"));
+            // a form body, its values encoded
+            Assert.Matches("^[0-9a-f]{32}$", FrmMain.getAccessToken(url + "/token", "MUHASEBE", "kasa+banka&cari=1", "214"));
+            Assert.Equal("", FrmMain.getAccessToken(url + "/token", "ADMIN", "wrong", "214"));
             Assert.Equal("unauthorized", JObject.Parse(FrmMain.HttpGet(url + "/" + "/glaccounts", "")).Value<string>("error"));
+
+            // GET shows a failure that is no JSON as it is; its message boxes are closed as they open
+            var boxes = fx.Ui(() =>
+            {
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                timer.Start();
+                return timer;
+            });
+            try
+            {
+                var closed = "http://localhost:1/api/v1";
+                Assert.Equal(FrmMain.HttpGet(closed + "//glaccounts", token), fx.Click(fx.Main, "button3", "txtURL", closed, "txtExecuteActionResult", token));
+            }
+            finally
+            {
+                fx.Ui(() => { boxes.Dispose(); HostFixture.Find(fx.Main, "txtURL").Text = url; return 0; });
+            }
         }
     }
 }

@@ -258,7 +258,15 @@ namespace LanroVio
 
                 if (txtOpenFormMode.Text != null && txtOpenFormMode.Text.Length > 0)
                 {
-                    modeType = (AppHelper.ModeTypes)Enum.Parse(typeof(AppHelper.ModeTypes), txtOpenFormMode.Text);
+                    try
+                    {
+                        modeType = (AppHelper.ModeTypes)Enum.Parse(typeof(AppHelper.ModeTypes), txtOpenFormMode.Text);
+                    }
+                    catch (Exception ex)
+                    {
+                        SetResult("Open Form Exception : " + ex.Message, false);
+                        return;
+                    }
                 }
 
                 SetResult(JsonConvert.SerializeObject(AppHelper.Instance().OpenForm(txtOpenFormId.Text, modeType, txtOpenFormRefId.Text), Formatting.Indented));
@@ -492,9 +500,12 @@ namespace LanroVio
                 {
                     return ex.Message;
                 }
-                StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
-                string data1 = reader.ReadToEnd();
-                strResult = data1;
+                using (errorResponse)
+                {
+                    StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
+                    string data1 = reader.ReadToEnd();
+                    strResult = data1;
+                }
             }
             catch (Exception ex)
             {
@@ -512,9 +523,9 @@ namespace LanroVio
                 
                 HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 myRequest.Method = "POST";
-                myRequest.ContentType = "application/json";
+                myRequest.ContentType = "application/x-www-form-urlencoded";
                 myRequest.Accept = "application/json";
-                byte[] bs = Encoding.UTF8.GetBytes("grant_type=password&username=" + userName + "&firmno=" + firmNr + "&password=" + password);
+                byte[] bs = Encoding.UTF8.GetBytes("grant_type=password&username=" + Uri.EscapeDataString(userName) + "&firmno=" + Uri.EscapeDataString(firmNr) + "&password=" + Uri.EscapeDataString(password));
                 myRequest.ContentLength = bs.Length;
                 using (Stream reqStream = myRequest.GetRequestStream())
                 {
@@ -528,12 +539,12 @@ namespace LanroVio
                 
                 }
                 dynamic result = JsonConvert.DeserializeObject(strResult);
-                accessToken = result.access_token;
+                accessToken = result.access_token ?? "";
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-                accessToken = strResult;
+                (ex as WebException)?.Response?.Close();
+                accessToken = "";
             }
 
             return accessToken;
@@ -574,9 +585,12 @@ namespace LanroVio
                 {
                     return e.Message;
                 }
-                StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
-                String data1 = reader.ReadToEnd();
-                result = data1;
+                using (errorResponse)
+                {
+                    StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
+                    String data1 = reader.ReadToEnd();
+                    result = data1;
+                }
             }
             catch (Exception e)
             {
@@ -593,7 +607,15 @@ namespace LanroVio
             string result = HttpGet(txtURL.Text + "/" + txtRestUrl.Text, txtExecuteActionResult.Text);
           
             MessageBox.Show( txtURL.Text + "/" + txtRestUrl.Text);
-            dynamic data = JsonConvert.DeserializeObject(result.ToString());
+            dynamic data;
+            try
+            {
+                data = JsonConvert.DeserializeObject(result.ToString());
+            }
+            catch (JsonReaderException)
+            {
+                data = result;
+            }
 
             if (data != null)
             {

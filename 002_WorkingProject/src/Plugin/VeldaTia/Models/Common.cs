@@ -116,7 +116,7 @@ namespace LanroVio.VeldaTia.Models
     }
 
     [ClassInterface(ClassInterfaceType.None)]
-    public class EventRequest : BaseSerializer<NetsisNetLookUp>
+    public class EventRequest : BaseSerializer<EventRequest>
     {
         public string formName { get; set; }
         public JObject formData { get; set; }

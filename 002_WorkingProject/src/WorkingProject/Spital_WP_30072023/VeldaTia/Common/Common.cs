@@ -49,15 +49,16 @@ namespace LanroVio.VeldaTia.Common
                 foreach (var item in sharedProps)
                 {
                     object objVal = aSource.GetType()
-                        .GetProperty(item.Name)
+                        .GetProperty(item.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .GetValue(aSource, null);
 
-                    System.Reflection.PropertyInfo propInfo2 = aTarget.GetType().GetProperty(item.Name);
+                    System.Reflection.PropertyInfo propInfo2 = aTarget.GetType().GetProperty(item.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     propInfo2.SetValue(aTarget, objVal, null);
                 }
             }
             catch (Exception)
             {
+                throw;
             }
 
             return aTarget;

@@ -59,7 +59,7 @@ namespace LanroVio.VeldaTia.Log.Tracing
         }
         public override void WriteLine(object o)
         {
-            if (o.GetType() != typeof(TMsgPack)) return;
+            if (o?.GetType() != typeof(TMsgPack)) return;
             var mp = (TMsgPack)o;
             NTraceUtils.NTraceWriteLine<TMsgPack>(
 

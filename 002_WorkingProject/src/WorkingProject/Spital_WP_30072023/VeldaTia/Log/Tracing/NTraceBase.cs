@@ -110,9 +110,9 @@ namespace LanroVio.VeldaTia.Log.Tracing
             /* Configure coming tracer */
             if (!_isConfigured || forceReconfigure)
             {
-                if (NTraceBase<NTraceMsgPack,NTrace>.RootPath.NotAssigned())
+                if (NTraceBase<TMsgPack, TInstanceType>.RootPath.NotAssigned())
                 {
-                    NTraceBase<NTraceMsgPack, NTrace>.RootPath = AppDomain.CurrentDomain.BaseDirectory;
+                    NTraceBase<TMsgPack, TInstanceType>.RootPath = AppDomain.CurrentDomain.BaseDirectory;
                 }
 
                 /* Try to remove previous trace-streams */
