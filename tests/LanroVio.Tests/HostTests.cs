@@ -12,6 +12,7 @@ using LogoHost;
 using Microsoft.CSharp;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using ZENMETRA.Plugin.LogoPlugins.Helpers;
 using ZENMETRA.Plugin.UI;
 
 namespace LanroVio.Tests
@@ -177,6 +178,22 @@ namespace LanroVio.Tests
                 // the plug-in as LogoHost creates it: its constructor starts the resolver
                 Activator.CreateInstance(Type.GetType(TigerHost.ProgId + ", LanroVio", true));
                 Assert.NotNull(Type.GetType("P.Marker, " + name));
+            }
+
+            // a referenced assembly beside the plug-in is read once, however often it is asked for
+            var beside = root + "\\Newtonsoft.Json.dll"; // the path the resolver reads, with Windows' separator
+            var copied = !File.Exists(beside);
+            if (copied) File.Copy(Path.Combine(root, "Newtonsoft.Json.dll"), beside);
+            try
+            {
+                var request = new ResolveEventArgs(typeof(JObject).Assembly.FullName);
+                var loaded = PluginHelper.LogoPluginAssemblyResolver(null, request);
+                Assert.NotNull(loaded);
+                Assert.Same(loaded, PluginHelper.LogoPluginAssemblyResolver(null, request));
+            }
+            finally
+            {
+                if (copied) File.Delete(beside);
             }
         }
     }

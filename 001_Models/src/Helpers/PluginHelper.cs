@@ -22,6 +22,7 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
         #region AssemblyResolver ve Cache
 
         private static List<PluginAssemblyInfo> _tigerPluginsAssemblyCache;
+        private static Dictionary<string, Assembly> _referencedAssemblyCache = new Dictionary<string, Assembly>();
         #endregion
 
         #region Public Functions
@@ -30,7 +31,7 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
             Assembly _targetAssembly = null;
             int _commaIndex = args.Name.IndexOf(",");
             string _targetAssemblyNameToFind = _commaIndex >= 0 ? args.Name.Substring(0, _commaIndex) : args.Name;
-            string _callingAssemblyName = Assembly.GetCallingAssembly().GetName().Name;
+            string _callingAssemblyName = Assembly.GetExecutingAssembly().GetName().Name;
             // Öncelikle assembly manifestinde ara. Assembly nuget package üzerinden eklenmiş ise veya aynı dizinde mevcutsa oradan yüklenecektir.
             _targetAssembly = GetAssemblyFromExecutingAssemblyReferencedAssemblies(_targetAssemblyNameToFind);
 
@@ -77,13 +78,15 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(_targetAssemblyFullPath))
+                // Daha önce yüklendiyse aynı assembly'i döndür, yeniden yükleme
+                if (!string.IsNullOrEmpty(_targetAssemblyFullPath) && !_referencedAssemblyCache.TryGetValue(_targetAssemblyFullPath, out _assemblyToLoad))
                 {
                     byte[] _assemblyData = File.ReadAllBytes(_targetAssemblyFullPath);
                     if (_assemblyData != null && _assemblyData.Length > 0)
                     {
                         // assembly referanslanamadığı için load metoduyla yüklemeyi dene
                         _assemblyToLoad = Assembly.Load(_assemblyData);
+                        _referencedAssemblyCache[_targetAssemblyFullPath] = _assemblyToLoad;
                     }
                 }
 
