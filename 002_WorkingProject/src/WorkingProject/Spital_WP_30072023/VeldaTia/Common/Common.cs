@@ -21,8 +21,11 @@ namespace LanroVio.VeldaTia.Common
         {
             try
             {
+                /* Properties are listed and looked up with the same flags */
+                var bindingFlags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
                 var src = typeof(TSource)
-                    .GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetProperties(bindingFlags)
 
                     /* Take only readable properties */
                     .Cast<System.Reflection.PropertyInfo>()
@@ -33,7 +36,7 @@ namespace LanroVio.VeldaTia.Common
                     .ToList();
 
                 var dst = aTarget.GetType()
-                    .GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetProperties(bindingFlags)
 
                     /* Take only writable properties */
                     .Cast<System.Reflection.PropertyInfo>()
@@ -49,10 +52,10 @@ namespace LanroVio.VeldaTia.Common
                 foreach (var item in sharedProps)
                 {
                     object objVal = aSource.GetType()
-                        .GetProperty(item.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .GetProperty(item.Name, bindingFlags)
                         .GetValue(aSource, null);
 
-                    System.Reflection.PropertyInfo propInfo2 = aTarget.GetType().GetProperty(item.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    System.Reflection.PropertyInfo propInfo2 = aTarget.GetType().GetProperty(item.Name, bindingFlags);
                     propInfo2.SetValue(aTarget, objVal, null);
                 }
             }
