@@ -134,7 +134,7 @@ namespace LanroVio
         private string SetMenuExtension()
         {
             List<AppMenu> menulist = new List<AppMenu>();
-            var extencion =
+            var menuImage =
                 "iVBORw0KGgoAAAANSUhEUgAAADAAAAAwCAYAAABXAvmHAAAABGdBTUEAALGPC/xhBQAAAAlwSFlzAAAOwgAADsIBFShKgAAAABh0RVh0U29mdHdhcmUAcGFpbnQubmV0IDQuMC45bDN+TgAAAxtJREFUaEPtmH1PE0EQxvkAkkgiNk1FhCIigoiIFbEigtg0TdNURESsiIggIiLgCyrfx2/Atxv5bZzm2tS9vtz1qLk/nuzd7Evm2Zmdmd22gx9H8f3DX79PWmkl/NU53taKyivQHQtU7GwVhASCRkggaIQEgkZIIGhYCbx4tSqJicmKfacFVgLPlgsydH2kRLb67r2kszlZ3/po/ve+/5Qni0uSymSNHNnmzmfJ5PLy8vVayVw/UBOB54UV6R+4KvmFRem+1CNrmx9kamZWZuZSxlJjtxOyvfdFui52mzHMhYhzTa9RE4HRW+NSeLNuvh+nM2bXUVotMD07J9n8vGkZA8FyC3qNmgiwy5wLvlGS3aUfK/C/c/DNkElOPzRjIDtyc6w43w+4HuKzHR1GyTuTSeP3uM54YkL6+q/I7tdDo2Bv32UZvjEq96YemDNBH2OQr7zdqLi2V7AS+Bfwc/2ORKOGCIhd6Ko4xk/URcAJXAYrsOPNiDrlaJhA0AgJBI2qCHBQc/MLFfuChisBcoGGSpURXgmPkCJsqoxDzKFWWTPgSoD4TkYl/m/t7hsZFiHmU0KQnZGdaW83yYx8cTd5v2QNP2ElQGyPxmImgaGwlgjUOjqGfqeM3Xf2+w0rAVwE12FHgSpLi6IQxBrItMVKPb3x4hp+w0pgYPCacR/91wr0fCRi+lBUS2hciJKDMZwDneM3XM9AJeAi7D7Fm1PGP3LnWL9RFwGtNt1kzUBdBE4TQgJB4/8mwJWQmM8Ni8t8EPW+G6wEnHfije1Pcq6zs3jT4oWCC7yGUv4hzGsESY4kyBOMrkUfd2jWUZkXqJoAoO5BQV4kKC1osQx9ZGJCKePJCSQ4rAdhfWKhJQnybqRrNoqaCPCEghIoiByQgenT+oc5WszRTx2lLbJHqbSxHN9eoGoCuAW7jMtQLjizMLARoKLV1wms9HRpuTivUVgJ6LPK4NCwKerYfeTUOpDgnUgzsI0Ah5/xXPxxOS/vC1YCNlDz1OrLep/wEnUTOC0ICQSNkEDQgMBxubCFcAyBOB8OYavgROej+B+/CDhivKxPXAAAAABJRU5ErkJggg==";
             AppMenu generalSubMenu1 = new AppMenu();
             generalSubMenu1.type = MenuTypes.SubLink;
@@ -142,14 +142,14 @@ namespace LanroVio
             generalSubMenu1.parentprogid = "";
             generalSubMenu1.parentid = 130;
             generalSubMenu1.name = "LanroVio Alt Menu+";
-            generalSubMenu1.image = extencion;
+            generalSubMenu1.image = menuImage;
             menulist.Add(generalSubMenu1);
 
             AppMenu generalSecondLevelSubMenu1 = new AppMenu();
             generalSecondLevelSubMenu1.type = MenuTypes.Module;
             generalSecondLevelSubMenu1.tag = 11;
             generalSecondLevelSubMenu1.name = "LanroVio Module+";
-            generalSecondLevelSubMenu1.image = extencion;
+            generalSecondLevelSubMenu1.image = menuImage;
             menulist.Add(generalSecondLevelSubMenu1);
             AppMenu SubMenu = new AppMenu();
             SubMenu.type = MenuTypes.SubLink;
@@ -157,7 +157,7 @@ namespace LanroVio
             SubMenu.parentprogid = _progId;
             SubMenu.parentid = generalSecondLevelSubMenu1.tag;
             SubMenu.name = "LanroVio Alt Menu+";
-            SubMenu.image = extencion;
+            SubMenu.image = menuImage;
             menulist.Add(SubMenu);
             AppMenu execLink = new AppMenu();
             execLink.type = MenuTypes.ExecutableLink;
@@ -165,7 +165,7 @@ namespace LanroVio
             execLink.parentprogid = _progId;
             execLink.parentid = SubMenu.tag;
             execLink.name = "LanroVio Run Link-";
-            execLink.image = extencion;
+            execLink.image = menuImage;
             menulist.Add(execLink);
 
             AppMenu formMenu = new AppMenu();
@@ -174,7 +174,7 @@ namespace LanroVio
             formMenu.parentprogid = "";
             formMenu.parentid = (int) FormIDs.ProjectGantt;
             formMenu.name = "Logo Demo Popup Menu - Browser+";
-            formMenu.image = extencion;
+            formMenu.image = menuImage;
             menulist.Add(formMenu);
 
             AppMenu formMenu1 = new AppMenu();
@@ -183,7 +183,7 @@ namespace LanroVio
             formMenu1.parentprogid = "";
             formMenu1.parentid = (int) FormIDs.ProjectGantt;
             formMenu1.name = "Logo Demo Popup Operation Menu+";
-            formMenu1.image = extencion;
+            formMenu1.image = menuImage;
             menulist.Add(formMenu1);
 
             AppMenu formMenu2 = new AppMenu();
@@ -192,7 +192,7 @@ namespace LanroVio
             formMenu2.parentprogid = "";
             formMenu2.parentid = 3001;
             formMenu2.name = "Logo Demo Popup Menu - Browser+++";
-            formMenu2.image = extencion;
+            formMenu2.image = menuImage;
             menulist.Add(formMenu2);
             
             return JsonConvert.SerializeObject(menulist);

@@ -43,14 +43,14 @@ namespace LanroVio
             this.txtURL = new System.Windows.Forms.TextBox();
             this.groupBox8 = new System.Windows.Forms.GroupBox();
             this.btnShowExecuteActions = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnLogTest = new System.Windows.Forms.Button();
             this.btnShowPdfFile = new System.Windows.Forms.Button();
             this.btnDownloadFileDialog = new System.Windows.Forms.Button();
             this.txtDownloadFilePath = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.btnUploadFileDialog = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnGet = new System.Windows.Forms.Button();
             this.txtReportFilePath = new System.Windows.Forms.TextBox();
             this.label16 = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
@@ -61,7 +61,7 @@ namespace LanroVio
             this.txtReportPassword = new System.Windows.Forms.TextBox();
             this.label14 = new System.Windows.Forms.Label();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnToken = new System.Windows.Forms.Button();
             this.btnConcurrentUserCount = new System.Windows.Forms.Button();
             this.btnAppSettingsConfig = new System.Windows.Forms.Button();
             this.btnConnectionConfig = new System.Windows.Forms.Button();
@@ -231,7 +231,7 @@ namespace LanroVio
             // groupBox8
             // 
             this.groupBox8.Controls.Add(this.btnShowExecuteActions);
-            this.groupBox8.Controls.Add(this.button1);
+            this.groupBox8.Controls.Add(this.btnLogTest);
             this.groupBox8.Controls.Add(this.btnShowPdfFile);
             this.groupBox8.Controls.Add(this.btnDownloadFileDialog);
             this.groupBox8.Controls.Add(this.txtDownloadFilePath);
@@ -256,16 +256,16 @@ namespace LanroVio
             this.btnShowExecuteActions.UseVisualStyleBackColor = true;
             this.btnShowExecuteActions.Click += new System.EventHandler(this.btnShowExecuteActions_Click);
             // 
-            // button1
+            // btnLogTest
             // 
-            this.button1.ForeColor = System.Drawing.Color.Black;
-            this.button1.Location = new System.Drawing.Point(62, 101);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(101, 23);
-            this.button1.TabIndex = 35;
-            this.button1.Text = "Log Test";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnLogTest.ForeColor = System.Drawing.Color.Black;
+            this.btnLogTest.Location = new System.Drawing.Point(62, 101);
+            this.btnLogTest.Name = "btnLogTest";
+            this.btnLogTest.Size = new System.Drawing.Size(101, 23);
+            this.btnLogTest.TabIndex = 35;
+            this.btnLogTest.Text = "Log Test";
+            this.btnLogTest.UseVisualStyleBackColor = true;
+            this.btnLogTest.Click += new System.EventHandler(this.btnLogTest_Click);
             // 
             // btnShowPdfFile
             // 
@@ -318,7 +318,7 @@ namespace LanroVio
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button3);
+            this.groupBox1.Controls.Add(this.btnGet);
             this.groupBox1.Controls.Add(this.txtReportFilePath);
             this.groupBox1.Controls.Add(this.label16);
             this.groupBox1.Controls.Add(this.label13);
@@ -336,15 +336,15 @@ namespace LanroVio
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "LRG Report Sample";
             // 
-            // button3
+            // btnGet
             // 
-            this.button3.Location = new System.Drawing.Point(28, 95);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(75, 23);
-            this.button3.TabIndex = 39;
-            this.button3.Text = "GET";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.btnGet.Location = new System.Drawing.Point(28, 95);
+            this.btnGet.Name = "btnGet";
+            this.btnGet.Size = new System.Drawing.Size(75, 23);
+            this.btnGet.TabIndex = 39;
+            this.btnGet.Text = "GET";
+            this.btnGet.UseVisualStyleBackColor = true;
+            this.btnGet.Click += new System.EventHandler(this.btnGet_Click);
             // 
             // txtReportFilePath
             // 
@@ -423,7 +423,7 @@ namespace LanroVio
             // 
             // groupBox4
             // 
-            this.groupBox4.Controls.Add(this.button2);
+            this.groupBox4.Controls.Add(this.btnToken);
             this.groupBox4.Controls.Add(this.btnConcurrentUserCount);
             this.groupBox4.Controls.Add(this.btnAppSettingsConfig);
             this.groupBox4.Controls.Add(this.btnConnectionConfig);
@@ -441,15 +441,15 @@ namespace LanroVio
             this.groupBox4.TabStop = false;
             this.groupBox4.Text = "Configuration Samples";
             // 
-            // button2
+            // btnToken
             // 
-            this.button2.Location = new System.Drawing.Point(221, 16);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(84, 23);
-            this.button2.TabIndex = 25;
-            this.button2.Text = "TOKEN";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnToken.Location = new System.Drawing.Point(221, 16);
+            this.btnToken.Name = "btnToken";
+            this.btnToken.Size = new System.Drawing.Size(84, 23);
+            this.btnToken.TabIndex = 25;
+            this.btnToken.Text = "TOKEN";
+            this.btnToken.UseVisualStyleBackColor = true;
+            this.btnToken.Click += new System.EventHandler(this.btnToken_Click);
             // 
             // btnConcurrentUserCount
             // 
@@ -927,7 +927,7 @@ namespace LanroVio
         private Button btnUploadFileDialog;
         private Button btnDownloadFileDialog;
         private Button btnShowPdfFile;
-        private Button button1;
+        private Button btnLogTest;
         private Button btnConcurrentUserCount;
         private Button btnOpenPopUp;
         private Button btnOpenDialogPopUp;
@@ -938,8 +938,8 @@ namespace LanroVio
         private Label label9;
         private TextBox txtMainFormHandle;
         private Button btnGetMainFormHandle;
-        private Button button2;
-        private Button button3;
+        private Button btnToken;
+        private Button btnGet;
         private Label lblrest;
         private TextBox txtURL;
         private Button button4;

@@ -411,7 +411,7 @@ namespace LanroVio
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnLogTest_Click(object sender, EventArgs e)
         {
             string val = null;
             try
@@ -549,7 +549,7 @@ namespace LanroVio
 
             return accessToken;
         }
-        private void button2_Click(object sender, EventArgs e)
+        private void btnToken_Click(object sender, EventArgs e)
         {  
                         
                         string result = getAccessToken(txtURL.Text+"/token", txtUsername.Text, txtPassword.Text, txtFirmNo.Text);
@@ -600,7 +600,7 @@ namespace LanroVio
 
             return result;
         }
-        private void button3_Click(object sender, EventArgs e)
+        private void btnGet_Click(object sender, EventArgs e)
         {
             Stopwatch watch = new System.Diagnostics.Stopwatch();
             watch.Start();

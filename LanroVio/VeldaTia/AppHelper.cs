@@ -324,8 +324,8 @@ namespace LanroVio.VeldaTia
 
                     if (data != null && (data["type"].Value<int>()) == (int)ExecuteActionTypes.proc && (data["tag"].Value<int>()) == 21)
                     {
-                        var veldaTia = new FrmPopUp();
-                        AppHelper.ShowNewForm(veldaTia, MainERPFormHandleId);
+                        var popUpForm = new FrmPopUp();
+                        AppHelper.ShowNewForm(popUpForm, MainERPFormHandleId);
                     }
                 }
             }

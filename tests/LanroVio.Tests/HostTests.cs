@@ -66,7 +66,7 @@ namespace LanroVio.Tests
                 return 0;
             });
             // host.json's log level setting is 3: Log Test writes warnings and above
-            fx.Click(form, "button1");
+            fx.Click(form, "btnLogTest");
             var logs = LogTests.ReadLogs();
             Assert.Contains("LanroVio Warn Log Test", logs);
             Assert.Contains("LanroVio Fatal Log Test With Exception", logs);

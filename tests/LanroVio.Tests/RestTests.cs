@@ -71,7 +71,7 @@ namespace LanroVio.Tests
             try
             {
                 var closed = "http://localhost:1/api/v1";
-                Assert.Equal(FrmMain.HttpGet(closed + "//glaccounts", token), fx.Click(fx.Main, "button3", "txtURL", closed, "txtExecuteActionResult", token));
+                Assert.Equal(FrmMain.HttpGet(closed + "//glaccounts", token), fx.Click(fx.Main, "btnGet", "txtURL", closed, "txtExecuteActionResult", token));
             }
             finally
             {

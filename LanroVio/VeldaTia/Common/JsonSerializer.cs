@@ -22,11 +22,11 @@ namespace LanroVio.VeldaTia.Common
             return string.Empty;
         }
 
-        public static T DeSerialize(string xml)
+        public static T DeSerialize(string json)
         {
             try
             {
-                return JsonConvert.DeserializeObject<T>(xml, new JsonSerializerSettings
+                return JsonConvert.DeserializeObject<T>(json, new JsonSerializerSettings
                 {
                     NullValueHandling= NullValueHandling.Ignore
                 });

@@ -31,7 +31,7 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
             Assembly _targetAssembly = null;
             int _commaIndex = args.Name.IndexOf(",");
             string _targetAssemblyNameToFind = _commaIndex >= 0 ? args.Name.Substring(0, _commaIndex) : args.Name;
-            string _callingAssemblyName = Assembly.GetExecutingAssembly().GetName().Name;
+            string _pluginName = Assembly.GetExecutingAssembly().GetName().Name;
             // Öncelikle assembly manifestinde ara. Assembly nuget package üzerinden eklenmiş ise veya aynı dizinde mevcutsa oradan yüklenecektir.
             _targetAssembly = GetAssemblyFromExecutingAssemblyReferencedAssemblies(_targetAssemblyNameToFind);
 
@@ -39,7 +39,7 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
             {
                 // Alınamadıysa plugin cachinden okumayı dene
                 // Öncelikle assemblyde pluginin adına göre arayacak ve bulunamıyorsa pluginleri tarayacak
-                _targetAssembly = GetAssemblyFromAssemblyCache(_targetAssemblyNameToFind, _callingAssemblyName);
+                _targetAssembly = GetAssemblyFromAssemblyCache(_targetAssemblyNameToFind, _pluginName);
             }
             return _targetAssembly;
         }
@@ -110,14 +110,14 @@ namespace ZENMETRA.Plugin.LogoPlugins.Helpers
                 if (_tigerPluginsAssemblyCache != null && _tigerPluginsAssemblyCache.Any())
                 {
                     // Öncelikle ismine göre ara
-                    var _mathes = _tigerPluginsAssemblyCache.FirstOrDefault(f =>
+                    var _match = _tigerPluginsAssemblyCache.FirstOrDefault(f =>
                        f.AssemblyFileName == targetAssemblyName &&
                        f.PluginName == pluginName
                        );
 
-                    if (_mathes != null)
+                    if (_match != null)
                     {
-                        _targetAssembly = _mathes.Load();
+                        _targetAssembly = _match.Load();
                     }
 
                     // Plugin ismi ile alınamadıysa cache'deki tüm pluginleri dolaşarak bul
