@@ -10,6 +10,7 @@ using ZENMETRA.Plugin.UI;
 using LanroVio.VeldaTia;
 using System.Diagnostics;
 using LanroVio.VeldaTia.Common;
+using LanroVio.VeldaTia.Enums;
 using LanroVio.VeldaTia.Log;
 using System.Net;
 using System.IO;
@@ -74,7 +75,7 @@ namespace LanroVio
                     txtExecuteActionResult.Text = JsonConvert.SerializeObject(data, Formatting.Indented);
 
 
-                    if (data != null && data["type"].Value<int>() == 3 && data["tag"].Value<int>() == 13)
+                    if (data != null && data["type"].Value<int>() == (int)AppHelper.ExecuteActionTypes.proc && data["tag"].Value<int>() == 13)
                     {
 
                         FrmMenuForm form = new FrmMenuForm();
@@ -114,7 +115,7 @@ namespace LanroVio
                     //REST CALL TEST
                     string userName = "";
                     string password = "";
-                    string firmId = "0";
+                    string firmId = Constants.DefaultEmptyFirmNo;
 
                     if (!string.IsNullOrEmpty(txtUsername.Text))
                     {

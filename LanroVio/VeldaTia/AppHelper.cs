@@ -394,7 +394,7 @@ namespace LanroVio.VeldaTia
             }
         }
 
-        public string OpenForm(string formId, ModeTypes? modeParam = null, string refId = "0")
+        public string OpenForm(string formId, ModeTypes? modeParam = null, string refId = Constants.DefaultEmptyRefId)
         {
             try
             {
@@ -454,7 +454,7 @@ namespace LanroVio.VeldaTia
             return _host.ExecuteAction(req.Serialize());
         }
 
-        public string RestCall(RestMethod method, string urlPram, string content, string restApiVersion = "", string firmNo = "0", string username = "", string password = "")
+        public string RestCall(RestMethod method, string urlPram, string content, string restApiVersion = "", string firmNo = Constants.DefaultEmptyFirmNo, string username = "", string password = "")
         {
             try
             {
@@ -484,7 +484,7 @@ namespace LanroVio.VeldaTia
         /// <summary>
         /// development
         /// </summary>
-        public HostRestCallResult<T> RestCall<T>(RestMethod method, string urlPram, string content, string restApiVersion = "", string firmNo = "0", string username = "", string password = "")
+        public HostRestCallResult<T> RestCall<T>(RestMethod method, string urlPram, string content, string restApiVersion = "", string firmNo = Constants.DefaultEmptyFirmNo, string username = "", string password = "")
         {
             try
             {
@@ -618,9 +618,9 @@ namespace LanroVio.VeldaTia
         {
             if (targetForm.Assigned())
             {
-                AppInit.SetWindowLong(targetForm.Handle, -8, new IntPtr(0));
-                AppInit.SetWindowLong(targetForm.Handle, -20, AppInit.GetWindowLong(mainFormHandle, -20) & 0u & 128u);
-                AppInit.SetWindowLong(targetForm.Handle, -8, AppHelper.MainERPFormHandleId);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_HWNDPARENT, IntPtr.Zero);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_EXSTYLE, AppInit.GetWindowLong(mainFormHandle, AppInit.GWL_EXSTYLE) & AppInit.WS_OVERLAPPED & AppInit.WS_EX_TOOLWINDOW);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_HWNDPARENT, AppHelper.MainERPFormHandleId);
                 targetForm.StartPosition = position;
                 //burada true yapmak 3lü monitörde açarken ekranı ayıryor.
                 targetForm.TopMost = false;
@@ -632,9 +632,9 @@ namespace LanroVio.VeldaTia
         {
             if (targetForm.Assigned())
             {
-                AppInit.SetWindowLong(targetForm.Handle, -8, new IntPtr(0));
-                AppInit.SetWindowLong(targetForm.Handle, -20, AppInit.GetWindowLong(mainForm.Handle, -20) & 0u & 128u);
-                AppInit.SetWindowLong(targetForm.Handle, -8, AppHelper.MainERPFormHandleId);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_HWNDPARENT, IntPtr.Zero);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_EXSTYLE, AppInit.GetWindowLong(mainForm.Handle, AppInit.GWL_EXSTYLE) & AppInit.WS_OVERLAPPED & AppInit.WS_EX_TOOLWINDOW);
+                AppInit.SetWindowLong(targetForm.Handle, AppInit.GWL_HWNDPARENT, AppHelper.MainERPFormHandleId);
                 targetForm.ShowInTaskbar = false;
                 targetForm.StartPosition = position;
                 targetForm.ShowDialog();
