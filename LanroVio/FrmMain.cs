@@ -305,7 +305,7 @@ namespace LanroVio
                 }
                 else
                 {
-                    SetResult(JsonConvert.SerializeObject(AppHelper.Instance().GetSettingsConfig(Int32.Parse(txtSettingsTagId.Text)), Formatting.Indented));
+                    SetResult(JsonConvert.SerializeObject(AppHelper.Instance().GetSettingsConfig(valueTagId), Formatting.Indented));
                 }
             }
         }
@@ -504,14 +504,13 @@ namespace LanroVio
                 using (errorResponse)
                 {
                     StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
-                    string data1 = reader.ReadToEnd();
-                    strResult = data1;
+                    strResult = reader.ReadToEnd();
                 }
             }
             catch (Exception ex)
             {
 
-                strResult = ex.Message.ToString();
+                strResult = ex.Message;
             }
 
             return strResult;
@@ -589,21 +588,20 @@ namespace LanroVio
                 using (errorResponse)
                 {
                     StreamReader reader = new StreamReader(errorResponse.GetResponseStream());
-                    String data1 = reader.ReadToEnd();
-                    result = data1;
+                    result = reader.ReadToEnd();
                 }
             }
             catch (Exception e)
             {
 
-                result = e.Message.ToString();
+                result = e.Message;
             }
 
             return result;
         }
         private void btnGet_Click(object sender, EventArgs e)
         {
-            Stopwatch watch = new System.Diagnostics.Stopwatch();
+            Stopwatch watch = new Stopwatch();
             watch.Start();
             string result = HttpGet(txtURL.Text + "/" + txtRestUrl.Text, txtExecuteActionResult.Text);
           
@@ -611,7 +609,7 @@ namespace LanroVio
             dynamic data;
             try
             {
-                data = JsonConvert.DeserializeObject(result.ToString());
+                data = JsonConvert.DeserializeObject(result);
             }
             catch (JsonReaderException)
             {

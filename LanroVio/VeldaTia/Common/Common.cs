@@ -28,7 +28,6 @@ namespace LanroVio.VeldaTia.Common
                     .GetProperties(bindingFlags)
 
                     /* Take only readable properties */
-                    .Cast<System.Reflection.PropertyInfo>()
                     .Where(aProp => aProp.CanRead)
 
                     /* Select these properties as pairs: Name = property name, Type = property type */
@@ -39,7 +38,6 @@ namespace LanroVio.VeldaTia.Common
                     .GetProperties(bindingFlags)
 
                     /* Take only writable properties */
-                    .Cast<System.Reflection.PropertyInfo>()
                     .Where(aProp => aProp.CanWrite)
 
                     /* Select these properties as pairs: Name = property name, Type = property type */

@@ -94,8 +94,6 @@ namespace LanroVio.VeldaTia.Log.Tracing
                 _maxFileSize = NTraceBase<TMsgPack, TInstanceType>.TraceSettings.FileMaxSize;
                 _maxFileCount = NTraceBase<TMsgPack, TInstanceType>.TraceSettings.FileMaxCount;
 
-                var fileDir = _fileLogPath.Assigned() ? Path.GetDirectoryName(_fileLogPath) : string.Empty;
-
                 Trace.Listeners.Add(GetNewTraceFileWriter());
                 DeleteOldFiles();
             }

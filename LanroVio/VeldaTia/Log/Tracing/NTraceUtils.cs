@@ -30,7 +30,6 @@ namespace LanroVio.VeldaTia.Log.Tracing
         public static void NTraceWriteLine<TMsgPack>(BaseWriteLineCtg writelineCtgDlg, BaseWriteLine writelineDlg, TMsgPack content)
             where TMsgPack : NTraceMsgPack
         {
-            var mp = content;
             string category = content.GetCategoryString();
 
             #region Releasev codes
@@ -41,11 +40,11 @@ namespace LanroVio.VeldaTia.Log.Tracing
                     writelineDlg(content.ToString());
 
                 /* if message pack have exception include its message */
-                if (mp.Ex.Assigned())
+                if (content.Ex.Assigned())
                     if (category.Assigned())
-                        writelineCtgDlg(NTraceUtils.GetBaseExceptionMessage(mp.Ex), category);
+                        writelineCtgDlg(NTraceUtils.GetBaseExceptionMessage(content.Ex), category);
                     else
-                        writelineDlg(NTraceUtils.GetBaseExceptionMessage(mp.Ex));
+                        writelineDlg(NTraceUtils.GetBaseExceptionMessage(content.Ex));
               }
             #endregion
         }
@@ -53,15 +52,14 @@ namespace LanroVio.VeldaTia.Log.Tracing
         public static void NTraceWriteLine<TMsgPack>(BaseWriteLineMsgPack writelineDlg,TMsgPack content)
             where TMsgPack : NTraceMsgPack
         {
-            var mp = content;
             string category = content.GetCategoryString();
 
             {
-                writelineDlg(content.ToString(), mp);
+                writelineDlg(content.ToString(), content);
 
                 /* if message pack have exception include its message */
-                if (mp.Ex.Assigned())
-                    writelineDlg(NTraceUtils.GetBaseExceptionMessage(mp.Ex), mp);
+                if (content.Ex.Assigned())
+                    writelineDlg(NTraceUtils.GetBaseExceptionMessage(content.Ex), content);
             }
         }
 
